@@ -242,7 +242,7 @@ namespace OOMetaExtractor
         {
             List<string> lista = new List<string>();
             foreach(string patron in extensiones.Split(';')){
-                lista.AddRange(Directory.GetFiles(ficheros[tab.TabIndex],patron));
+                lista.AddRange(Directory.GetFiles(ficheros[tabControl.TabPages.IndexOf(tab)],patron));
             }//obtengo la lista de ficheros con extensiones aceptables de el directorio definido en el indice de la pestaña actual
             setProgressBar_Maximum_CallBack pgb_del = new setProgressBar_Maximum_CallBack(setProgressBar_Maximum);
             this.Invoke(pgb_del, new object[]{ (ProgressBar)tab.Controls[0], lista.Count});
@@ -273,6 +273,7 @@ namespace OOMetaExtractor
         /// <param name="e"></param>
         public void buttonCancel_Click(object sender, EventArgs e) {
             backgroundWorkerBorrarCarpeta.CancelAsync();
+            backgroundWorkerResumirCarpeta.CancelAsync();
         }
 
         /// <summary>
@@ -342,7 +343,7 @@ namespace OOMetaExtractor
                 this.Invoke(new MethodInvoker(((ProgressBar)tab.Controls[0]).PerformStep));
 
                 sw.WriteLine(resumeFichero(lista[i]));//escribo el resumen de los datos del fichero
-                if (backgroundWorkerBorrarCarpeta.CancellationPending)
+                if (backgroundWorkerResumirCarpeta.CancellationPending)
                 {
                     sw.Close();
                     setTabPage_Text_CallBack settit_del = new setTabPage_Text_CallBack(setTabPage_Text);

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 using System.Xml;
 using System.IO;
 
@@ -58,9 +58,9 @@ namespace OOMetaExtractor
                 if (ZipFile.IsZipFile(pathFichero))
                 {
                     zf = ZipFile.Read(pathFichero);
-                    zf.Extract("meta.xml", tempFolder);
-                    zf.Extract("settings.xml", tempFolder);
-                    zf.Extract("content.xml", tempFolder);
+                    zf["meta.xml"].Extract(tempFolder);
+                    zf["settings.xml"].Extract(tempFolder);
+                    zf["content.xml"].Extract(tempFolder);
                     zf.Dispose();
                 }
                 else
@@ -433,9 +433,9 @@ namespace OOMetaExtractor
                 if (ZipFile.IsZipFile(pathFichero))
                 {
                     zf = ZipFile.Read(pathFichero);
-                    zf.Extract("meta.xml", tempFolder);
-                    zf.Extract("settings.xml", tempFolder);
-                    zf.Extract("content.xml", tempFolder);
+                    zf["meta.xml"].Extract(tempFolder);
+                    zf["settings.xml"].Extract(tempFolder);
+                    zf["content.xml"].Extract(tempFolder);
                     zf.Dispose();
                 }
                 else
@@ -953,11 +953,10 @@ namespace OOMetaExtractor
             }
 
             //creamos el nuevo fichero
-            ZipFile zf;
 
             try
             {
-                zf = new ZipFile(pathFichero);
+                ZipFile zf = new ZipFile(pathFichero);
                 foreach (string fullpath in Directory.GetFiles(tempFolder, "*", SearchOption.AllDirectories))
                 {
                     zf.AddFile(fullpath, fullpath.Substring(tempFolder.Length, fullpath.Length - tempFolder.Length - Path.GetFileName(fullpath).Length));
