@@ -161,6 +161,7 @@ namespace OOMetaExtractor
             if (tabControl.SelectedIndex != -1)
             {
                 ficheros.RemoveAt(tabControl.SelectedIndex);
+                tabControl.Focus();
                 tabControl.TabPages.RemoveAt(tabControl.SelectedIndex);
             }
         }
@@ -172,6 +173,7 @@ namespace OOMetaExtractor
         /// <param name="e"></param>
         private void cerrarTodasLasPestañasToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            tabControl.Focus();
             tabControl.TabPages.Clear();
             ficheros.Clear();
         }
@@ -553,7 +555,7 @@ namespace OOMetaExtractor
             label.Top = 50;
             label.Left = 20;
             label.Width = tc.TabPages[tc.TabCount - 1].Width - 120;
-            label.Height = 13;
+            label.Height = 16;
             label.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             label.AutoEllipsis = true;
             tc.TabPages[tc.TabCount - 1].Controls.Add(label);
@@ -591,7 +593,7 @@ namespace OOMetaExtractor
             label.Top = 50;
             label.Left = 20;
             label.Width = tc.TabPages[tc.TabCount - 1].Width - 120;
-            label.Height = 13;
+            label.Height = 16;
             label.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             label.AutoEllipsis = true;
             tc.TabPages[tc.TabCount - 1].Controls.Add(label);

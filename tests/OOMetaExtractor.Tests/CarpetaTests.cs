@@ -42,6 +42,7 @@ namespace OOMetaExtractor.Tests
                 ((Button)tc.TabPages[1].Controls[2]).PerformClick();
                 Esperar(() => tc.TabPages[1].Text == "Borrado cancelado" && !ventana.backgroundWorkerBorrarCarpeta.IsBusy);
                 Assert.Equal("Se borraron los metadatos de 1 ficheros", tc.TabPages[1].Controls[1].Text);
+                Assert.InRange(TextRenderer.MeasureText(tc.TabPages[1].Controls[1].Text, tc.TabPages[1].Controls[1].Font).Height, 0, tc.TabPages[1].Controls[1].Height);
 
                 FormPrincipal.borrarMetadatosCarpeta(carpeta, tc);
                 Esperar(() => tc.TabPages[2].Text == "Metadatos borrados" && !ventana.backgroundWorkerBorrarCarpeta.IsBusy);
@@ -68,6 +69,7 @@ namespace OOMetaExtractor.Tests
                 ((Button)tc.TabPages[0].Controls[2]).PerformClick();
                 Esperar(() => tc.TabPages[0].Text == "Resumen cancelado" && !ventana.backgroundWorkerResumirCarpeta.IsBusy);
                 Assert.Equal("Se resumió los metadatos de 1 ficheros", tc.TabPages[0].Controls[1].Text);
+                Assert.InRange(TextRenderer.MeasureText(tc.TabPages[0].Controls[1].Text, tc.TabPages[0].Controls[1].Font).Height, 0, tc.TabPages[0].Controls[1].Height);
 
                 FormPrincipal.resumirMetadatosCarpeta(new[] { carpeta, resumen }, tc);
                 Esperar(() => tc.TabPages[1].Text == "Resumen realizado" && !ventana.backgroundWorkerResumirCarpeta.IsBusy);

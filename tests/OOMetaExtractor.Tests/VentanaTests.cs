@@ -88,12 +88,14 @@ namespace OOMetaExtractor.Tests
                 FormPrincipal.añadirFichero(Documento(carpeta, "a.odt"), Pestañas(ventana));
                 FormPrincipal.añadirFichero(Documento(carpeta, "b.odt"), Pestañas(ventana));
                 FormPrincipal.añadirFichero(Documento(carpeta, "c.odt"), Pestañas(ventana));
-                Pestañas(ventana).SelectedIndex = 1;
+                Pestañas(ventana).SelectedIndex = 2;
+                ventana.ActiveControl = Pestañas(ventana).TabPages[2].Controls[0];
                 Clic(ventana, "pestañasToolStripMenuItem", "cerrarPestañaToolStripMenuItem");
                 Assert.Equal(new[] { true, true, true, true }, activos());
-                Assert.Equal(new[] { "a.odt", "c.odt" }, ventana.ficheros.Select(Path.GetFileName));
-                Assert.Equal(new[] { "a.odt", "c.odt" }, Pestañas(ventana).TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Equal(new[] { "a.odt", "b.odt" }, ventana.ficheros.Select(Path.GetFileName));
+                Assert.Equal(new[] { "a.odt", "b.odt" }, Pestañas(ventana).TabPages.Cast<TabPage>().Select(t => t.Text));
 
+                ventana.ActiveControl = Pestañas(ventana).TabPages[1].Controls[0];
                 Clic(ventana, "pestañasToolStripMenuItem", "cerrarTodasLasPestañasToolStripMenuItem");
                 Assert.Empty(ventana.ficheros);
                 Assert.Equal(0, Pestañas(ventana).TabCount);
