@@ -540,6 +540,11 @@ namespace OOMetaExtractor
         /// <param name="path">ruta absoluta de la carpeta</param>
         public static void borrarMetadatosCarpeta(string path, TabControl tc)
         {
+            if (Program.FormPrincipalInstance.backgroundWorkerBorrarCarpeta.IsBusy)
+            {
+                MessageBox.Show("Ya se están borrando los metadatos de una carpeta", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
             Program.FormPrincipalInstance.ficheros.Add(path);
             tc.TabPages.Add("Borrando metadatos...");
             tc.SelectedIndex = tc.TabCount-1;
@@ -578,6 +583,11 @@ namespace OOMetaExtractor
         /// <param name="tc">Tab Control al que se atacará para volcar informacion, creará una pestaña</param>
         public static void resumirMetadatosCarpeta(string[] paths, TabControl tc)
         {
+            if (Program.FormPrincipalInstance.backgroundWorkerResumirCarpeta.IsBusy)
+            {
+                MessageBox.Show("Ya se está resumiendo una carpeta", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
             Program.FormPrincipalInstance.ficheros.Add("");
             tc.TabPages.Add("Resumiendo carpeta...");
             tc.SelectedIndex = tc.TabCount - 1;

@@ -76,6 +76,7 @@ namespace OOMetaExtractor
             }
 
             XmlDocument xml = new XmlDocument();
+            xml.XmlResolver = null;//no se resuelven entidades externas del documento
 
             try
             {
@@ -451,6 +452,7 @@ namespace OOMetaExtractor
             }
 
             XmlDocument xml = new XmlDocument();
+            xml.XmlResolver = null;//no se resuelven entidades externas del documento
             
             try
             {
@@ -641,6 +643,7 @@ namespace OOMetaExtractor
 
             /* QUITAR METADATOS */
             XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;//no se resuelven entidades externas del documento
             
 
             //cargamos en meta.xml
@@ -942,8 +945,6 @@ namespace OOMetaExtractor
 
             /* CREAR DE NUEVO EL FICHERO */
 
-            //borramos el fichero
-            File.Delete(pathFichero);
 
             //borramos los archivos xml extra
             DirectoryInfo di = new DirectoryInfo(tempFolder);
@@ -956,13 +957,13 @@ namespace OOMetaExtractor
 
             try
             {
-                ZipFile zf = new ZipFile(pathFichero);
+                ZipFile zf = new ZipFile();
                 foreach (string fullpath in Directory.GetFiles(tempFolder, "*", SearchOption.AllDirectories))
                 {
                     zf.AddFile(fullpath, fullpath.Substring(tempFolder.Length, fullpath.Length - tempFolder.Length - Path.GetFileName(fullpath).Length));
 
                 }
-                zf.Save();
+                zf.Save(pathFichero);//sustituye al fichero original solo si se guarda entero
             }
             catch (Exception ex)
             {

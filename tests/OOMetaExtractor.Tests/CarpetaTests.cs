@@ -40,6 +40,9 @@ namespace OOMetaExtractor.Tests
                 string[] rutas = { Documento(carpeta, "a.odt"), Documento(carpeta, "b.odp") };
                 FormPrincipal.borrarMetadatosCarpeta(carpeta, tc);
                 ((Button)tc.TabPages[1].Controls[2]).PerformClick();
+                Assert.Equal("Error", Dialogo(() => FormPrincipal.borrarMetadatosCarpeta(carpeta, tc), f => { }));
+                Assert.Equal(2, tc.TabCount);
+                Assert.Equal(2, ventana.ficheros.Count);
                 Esperar(() => tc.TabPages[1].Text == "Borrado cancelado" && !ventana.backgroundWorkerBorrarCarpeta.IsBusy);
                 Assert.Equal("Se borraron los metadatos de 1 ficheros", tc.TabPages[1].Controls[1].Text);
                 Assert.InRange(TextRenderer.MeasureText(tc.TabPages[1].Controls[1].Text, tc.TabPages[1].Controls[1].Font).Height, 0, tc.TabPages[1].Controls[1].Height);
@@ -67,6 +70,9 @@ namespace OOMetaExtractor.Tests
 
                 FormPrincipal.resumirMetadatosCarpeta(new[] { carpeta, resumen }, tc);
                 ((Button)tc.TabPages[0].Controls[2]).PerformClick();
+                Assert.Equal("Error", Dialogo(() => FormPrincipal.resumirMetadatosCarpeta(new[] { carpeta, resumen }, tc), f => { }));
+                Assert.Equal(1, tc.TabCount);
+                Assert.Equal(1, ventana.ficheros.Count);
                 Esperar(() => tc.TabPages[0].Text == "Resumen cancelado" && !ventana.backgroundWorkerResumirCarpeta.IsBusy);
                 Assert.Equal("Se resumió los metadatos de 1 ficheros", tc.TabPages[0].Controls[1].Text);
                 Assert.InRange(TextRenderer.MeasureText(tc.TabPages[0].Controls[1].Text, tc.TabPages[0].Controls[1].Font).Height, 0, tc.TabPages[0].Controls[1].Height);
