@@ -42,7 +42,7 @@ namespace OOMetaExtractor
             this.accionesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.borrarEstaPestañaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.borrarTodasLasPestañasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.opcionesToolStripMenutem = new System.Windows.Forms.ToolStripMenuItem();
+            this.opcionesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sobreToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.backgroundWorkerBorrarCarpeta = new System.ComponentModel.BackgroundWorker();
@@ -82,7 +82,7 @@ namespace OOMetaExtractor
             this.archivoToolStripMenuItem,
             this.pestañasToolStripMenuItem,
             this.accionesToolStripMenuItem,
-            this.opcionesToolStripMenutem,
+            this.opcionesToolStripMenuItem,
             this.sobreToolStripMenuItem});
             resources.ApplyResources(this.menuStripPrincipal, "menuStripPrincipal");
             this.menuStripPrincipal.Name = "menuStripPrincipal";
@@ -181,11 +181,11 @@ namespace OOMetaExtractor
             resources.ApplyResources(this.borrarTodasLasPestañasToolStripMenuItem, "borrarTodasLasPestañasToolStripMenuItem");
             this.borrarTodasLasPestañasToolStripMenuItem.Click += new System.EventHandler(this.borrarTodasLasPestañasToolStripMenuItem_Click);
             // 
-            // opcionesToolStripMenutem
+            // opcionesToolStripMenuItem
             // 
-            this.opcionesToolStripMenutem.Name = "opcionesToolStripMenutem";
-            resources.ApplyResources(this.opcionesToolStripMenutem, "opcionesToolStripMenutem");
-            this.opcionesToolStripMenutem.Click += new System.EventHandler(this.opcionesToolStripMenutem_Click);
+            this.opcionesToolStripMenuItem.Name = "opcionesToolStripMenuItem";
+            resources.ApplyResources(this.opcionesToolStripMenuItem, "opcionesToolStripMenuItem");
+            this.opcionesToolStripMenuItem.Click += new System.EventHandler(this.opcionesToolStripMenuItem_Click);
             // 
             // sobreToolStripMenuItem
             // 
@@ -279,7 +279,7 @@ namespace OOMetaExtractor
         private System.Windows.Forms.ImageList imageList;
         public System.Windows.Forms.ContextMenuStrip contextMenuStripListView;
         public System.ComponentModel.BackgroundWorker backgroundWorkerBorrarCarpeta;
-        private System.Windows.Forms.ToolStripMenuItem opcionesToolStripMenutem;
+        private System.Windows.Forms.ToolStripMenuItem opcionesToolStripMenuItem;
         public System.ComponentModel.BackgroundWorker backgroundWorkerResumirCarpeta;
     }
 }

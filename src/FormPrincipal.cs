@@ -183,7 +183,7 @@ namespace OOMetaExtractor
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void opcionesToolStripMenutem_Click(object sender, EventArgs e)
+        private void opcionesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Program.FormOpcionesInstance.ShowDialog();
         }

@@ -108,7 +108,7 @@ namespace OOMetaExtractor.Tests
             EnHiloUI(() =>
             {
                 FormPrincipal ventana = Ventana();
-                Assert.Equal("Opciones de borrado", Dialogo(() => Clic(ventana, "opcionesToolStripMenutem"), f =>
+                Assert.Equal("Opciones de borrado", Dialogo(() => Clic(ventana, "opcionesToolStripMenuItem"), f =>
                 {
                     f.Controls["textBox16"].Text = "Anónimo";
                     ((CheckBox)f.Controls["checkBox7"]).Checked = false;
@@ -116,7 +116,7 @@ namespace OOMetaExtractor.Tests
                 }));
                 bool fechasMarcada = true;
                 string usuarios = null;
-                Dialogo(() => Clic(ventana, "opcionesToolStripMenutem"), f =>
+                Dialogo(() => Clic(ventana, "opcionesToolStripMenuItem"), f =>
                 {
                     fechasMarcada = ((CheckBox)f.Controls["checkBox7"]).Checked;
                     usuarios = f.Controls["textBox16"].Text;
