@@ -256,17 +256,17 @@ namespace OOMetaExtractor
                 borrarMetadatosDeFichero(lista[i], null);//Borro los metadatos
                 if (backgroundWorkerBorrarCarpeta.CancellationPending)
                 {
-                    setTabPage_Text_CallBack settit_del = new setTabPage_Text_CallBack(setTabPage_Text);
-                    this.Invoke(settit_del, new object[] { tab, "Borrado cancelado" });
-                    setLabel_Text_CallBack set_del = new setLabel_Text_CallBack(setLabel_Text);
-                    this.Invoke(set_del, new object[] { (Label)tab.Controls[1], "Se borraron los metadatos de " + (i+1) + " ficheros" });
+                    setTabPage_Text_CallBack tabCancelado_del = new setTabPage_Text_CallBack(setTabPage_Text);
+                    this.Invoke(tabCancelado_del, new object[] { tab, "Borrado cancelado" });
+                    setLabel_Text_CallBack labelCancelado_del = new setLabel_Text_CallBack(setLabel_Text);
+                    this.Invoke(labelCancelado_del, new object[] { (Label)tab.Controls[1], "Se borraron los metadatos de " + (i+1) + " ficheros" });
                     return;
                 }
             }
-            setLabel_Text_CallBack ycset_del = new setLabel_Text_CallBack(setLabel_Text);
-            this.Invoke(ycset_del, new object[] { (Label)tab.Controls[1], "Se borraron los metadatos de todos los ficheros" });
-            setTabPage_Text_CallBack settitsc_del = new setTabPage_Text_CallBack(setTabPage_Text);
-            this.Invoke(settitsc_del, new object[] { tab, "Metadatos borrados" });
+            setLabel_Text_CallBack labelFinal_del = new setLabel_Text_CallBack(setLabel_Text);
+            this.Invoke(labelFinal_del, new object[] { (Label)tab.Controls[1], "Se borraron los metadatos de todos los ficheros" });
+            setTabPage_Text_CallBack tabFinal_del = new setTabPage_Text_CallBack(setTabPage_Text);
+            this.Invoke(tabFinal_del, new object[] { tab, "Metadatos borrados" });
         }
         /// <summary>
         /// evento producido cuando se pulsa el boton cancelar en el TabPage, aborta la tarea actual
@@ -348,18 +348,18 @@ namespace OOMetaExtractor
                 if (backgroundWorkerResumirCarpeta.CancellationPending)
                 {
                     sw.Close();
-                    setTabPage_Text_CallBack settit_del = new setTabPage_Text_CallBack(setTabPage_Text);
-                    this.Invoke(settit_del, new object[] { tab, "Resumen cancelado" });
-                    setLabel_Text_CallBack set_del = new setLabel_Text_CallBack(setLabel_Text);
-                    this.Invoke(set_del, new object[] { (Label)tab.Controls[1], "Se resumió los metadatos de " + (i + 1) + " ficheros" });
+                    setTabPage_Text_CallBack tabCancelado_del = new setTabPage_Text_CallBack(setTabPage_Text);
+                    this.Invoke(tabCancelado_del, new object[] { tab, "Resumen cancelado" });
+                    setLabel_Text_CallBack labelCancelado_del = new setLabel_Text_CallBack(setLabel_Text);
+                    this.Invoke(labelCancelado_del, new object[] { (Label)tab.Controls[1], "Se resumió los metadatos de " + (i + 1) + " ficheros" });
                     return;
                 }
             }
             sw.Close();
-            setLabel_Text_CallBack ycset_del = new setLabel_Text_CallBack(setLabel_Text);
-            this.Invoke(ycset_del, new object[] { (Label)tab.Controls[1], "Se resumieron los metadatos de todos los ficheros" });
-            setTabPage_Text_CallBack settitsc_del = new setTabPage_Text_CallBack(setTabPage_Text);
-            this.Invoke(settitsc_del, new object[] { tab, "Resumen realizado" });
+            setLabel_Text_CallBack labelFinal_del = new setLabel_Text_CallBack(setLabel_Text);
+            this.Invoke(labelFinal_del, new object[] { (Label)tab.Controls[1], "Se resumieron los metadatos de todos los ficheros" });
+            setTabPage_Text_CallBack tabFinal_del = new setTabPage_Text_CallBack(setTabPage_Text);
+            this.Invoke(tabFinal_del, new object[] { tab, "Resumen realizado" });
         }
 
         private void setProgressBar_Maximum(ProgressBar pb, int max) {

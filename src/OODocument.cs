@@ -356,8 +356,8 @@ namespace OOMetaExtractor
                 //enlaces
                 if (XMLnodeList != null)
                 {
-                    List<string> resultados = new List<string>();
-                    List<string> resultados2 = new List<string>();
+                    List<string> enlaces = new List<string>();
+                    List<string> emails = new List<string>();
                    
                     foreach (XmlNode nodo in XMLnodeList)
                     {
@@ -366,34 +366,34 @@ namespace OOMetaExtractor
                         {
                             if (enlace.StartsWith("mailto:"))
                             {
-                                resultados2.Add(enlace.Substring(7, (enlace.Contains("?") ? enlace.IndexOf('?') : enlace.Length) - 7));
+                                emails.Add(enlace.Substring(7, (enlace.Contains("?") ? enlace.IndexOf('?') : enlace.Length) - 7));
                             }
                             else
                             {
                                 try
                                 {
                                     Uri uri = new Uri(enlace);
-                                    if (uri.HostNameType != UriHostNameType.Dns) resultados.Add(enlace);
+                                    if (uri.HostNameType != UriHostNameType.Dns) enlaces.Add(enlace);
                                 }
                                 catch (UriFormatException )
                                 {
-                                    if (!enlace.StartsWith("#") ) resultados.Add(enlace);//enlace a marcador
+                                    if (!enlace.StartsWith("#") ) enlaces.Add(enlace);//enlace a marcador
                                 }
                             }
                         }
                     }
-                    if (resultados.Count > 0)
+                    if (enlaces.Count > 0)
                     {
                         lb.Items.Add(" Enlaces:");
-                        foreach (string res in resultados)
+                        foreach (string res in enlaces)
                         {
                             lb.Items.Add("  " + res);
                         }
                     }
-                    if (resultados2.Count > 0)
+                    if (emails.Count > 0)
                     {
                         lb.Items.Add(" Emails:");
-                        foreach (string res in resultados2)
+                        foreach (string res in emails)
                         {
                             lb.Items.Add("  " + res);
                         }
@@ -909,13 +909,13 @@ namespace OOMetaExtractor
             //enlaces
             if (XMLnodeList != null)
             {
-                string enlaceSinespacios;
+                string enlace;
                 foreach (XmlNode nodo in XMLnodeList)
                 {
-                    enlaceSinespacios = nodo.Attributes.GetNamedItem("xlink:href").Value;
-                    if (enlaceSinespacios != "")
+                    enlace = nodo.Attributes.GetNamedItem("xlink:href").Value;
+                    if (enlace != "")
                     {
-                        if (enlaceSinespacios.StartsWith("mailto:"))
+                        if (enlace.StartsWith("mailto:"))
                         {
                             //borrar email
                             if (plantilla.estaSeleccionado("Emails"))
@@ -926,13 +926,13 @@ namespace OOMetaExtractor
                             //borrar hyperlink
                             try
                             {
-                                Uri uri = new Uri(enlaceSinespacios);
+                                Uri uri = new Uri(enlace);
                                 if (uri.HostNameType != UriHostNameType.Dns && plantilla.estaSeleccionado("Enlaces")) 
                                     nodo.Attributes.GetNamedItem("xlink:href").Value = "";
                             }
                             catch (UriFormatException)
                             {
-                                if (!enlaceSinespacios.StartsWith("#") && plantilla.estaSeleccionado("Enlaces")) 
+                                if (!enlace.StartsWith("#") && plantilla.estaSeleccionado("Enlaces")) 
                                     nodo.Attributes.GetNamedItem("xlink:href").Value = "";//enlace a marcador
                             }
                         }
