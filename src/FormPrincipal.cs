@@ -206,10 +206,9 @@ namespace OOMetaExtractor
         private void backgroundWorkerBorrarCarpeta_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
-            object args = e.Argument;
 
             // Paso la pestaña al manejador RunWorkerCompleted.
-            e.Result = args;
+            e.Result = e.Argument;
 
             borrarTodosLosMetadatos(worker, (TabPage)e.Argument );
         }
@@ -286,10 +285,9 @@ namespace OOMetaExtractor
         private void backgroundWorkerResumirCarpeta_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
-            object args = e.Argument;
 
             // Paso los argumentos al manejador RunWorkerCompleted.
-            e.Result = args;
+            e.Result = e.Argument;
 
             resumirCarpeta(worker, (object[])e.Argument);
         }
@@ -315,7 +313,7 @@ namespace OOMetaExtractor
             {
                 object[] args = ((object[])e.Result);
                 TabPage t = (TabPage)args[0];
-                ((Button)((TabPage)t).Controls[2]).Visible = false;
+                ((Button)t.Controls[2]).Visible = false;
             }
         }
         /// <summary>
